@@ -1,0 +1,9 @@
+namespace EPiServer.Code.VisitorGroup
+{
+    public partial class Facebook
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Literal litMessage;
+    }
+}
