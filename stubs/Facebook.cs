@@ -72,9 +72,11 @@ namespace Facebook.Web
             get
             {
                 string[] parts = (HttpContext.Current.Request["signed_request"] ?? "").Split('.');
+                if (parts.Length != 2)
+                    return null;
                 byte[] secret = Encoding.UTF8.GetBytes(ConfigurationManager.AppSettings["FacebookAppSecret"]);
-                string signature = Convert.ToBase64String(new HMACSHA256(secret).ComputeHash(Encoding.ASCII.GetBytes(parts[parts.Length - 1])));
-                if (parts.Length != 2 || signature.TrimEnd('=').Replace('+', '-').Replace('/', '_') != parts[0])
+                string signature = Convert.ToBase64String(new HMACSHA256(secret).ComputeHash(Encoding.ASCII.GetBytes(parts[1])));
+                if (signature.TrimEnd('=').Replace('+', '-').Replace('/', '_') != parts[0])
                     return null;
                 string payload = parts[1].Replace('-', '+').Replace('_', '/').PadRight((parts[1].Length + 3) / 4 * 4, '=');
                 object token;
