@@ -24,7 +24,7 @@ namespace EPiServer.Code.VisitorGroup
                 // handle response from OAuth login
                 litMessage.Text = Server.HtmlEncode("Access Token (expires in " + Request["expires_in"] + "): " + Request["access_token"]);
             }
-            else
+            else if (string.IsNullOrEmpty(Request["token"]))
             {
                    // offline access
                 string[] arrPermissions = new string[] { "offline_access", "user_events"};
@@ -33,8 +33,9 @@ namespace EPiServer.Code.VisitorGroup
                 FacebookOAuthClient fbLogin = new FacebookOAuthClient();
                 fbLogin.AppId = "YOUR_APP_ID";      // YOUR APP ID
                 // The login dialog only accepts a redirect address registered for the app whose ID
-                // is set above.
-                fbLogin.RedirectUri = new Uri("http://cp.example/");
+                // is set above. It returns to this page with "?token=true", where the page's script
+                // moves the token from after "#", which the server never sees, into the query.
+                fbLogin.RedirectUri = new Uri("http://cp.example/GeneratePermanentToken.aspx?token=true");
 
                 var parameters = new Dictionary<string, object>
             {
