@@ -42,8 +42,8 @@ namespace EPiServer.Code.VisitorGroup
             JsonObject result = (JsonObject)fb.Get("/me/events");
             IList<object> data = (IList<object>)result["data"];
             // Every entry must carry a "name" key, or the lambda throws while counting.
-            var DataResult = data.Cast<IDictionary<string, object>>().Where(e => e["name"].ToString() == eventName);
-            return (DataResult != null && DataResult.Count() > 0);
+            var matchingEvents = data.Cast<IDictionary<string, object>>().Where(e => e["name"].ToString() == eventName);
+            return (matchingEvents != null && matchingEvents.Count() > 0);
         }
     }
 }
